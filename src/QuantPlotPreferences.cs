@@ -1,0 +1,33 @@
+using Agilent.MassSpectrometry.DataAnalysis;
+
+namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
+{
+   /// <summary>
+   /// Plain settable holder for the drawing mode and axis labels. No defaults are applied, so unset
+   /// labels are null.
+   /// </summary>
+   public class QuantPlotPreferences
+   {
+      private DrawingMode m_drawingMode;
+      private string m_xAxisLabel;
+      private string m_yAxisLabel;
+
+      public DrawingMode DrawingMode
+      {
+         get { return m_drawingMode; }
+         set { m_drawingMode = value; }
+      }
+
+      public string XAxisLabel
+      {
+         get { return m_xAxisLabel; }
+         set { m_xAxisLabel = value; }
+      }
+      public string YAxisLabel
+      {
+         get { return m_yAxisLabel; }
+         set { m_yAxisLabel = value; }
+      }
+
+   }  // class QuantPlotPreferences
+}  // namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
