@@ -6,11 +6,12 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
    /// Plain settable holder for the drawing mode and axis labels. No defaults are applied, so unset
    /// labels are null.
    /// </summary>
-   public class QuantPlotPreferences
+   public class QuantPlotPreferences : IPlotPreferences
    {
       private DrawingMode m_drawingMode;
       private string m_xAxisLabel;
       private string m_yAxisLabel;
+      private string m_xAxisUnitLabel;
 
       public DrawingMode DrawingMode
       {
@@ -27,6 +28,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
       {
          get { return m_yAxisLabel; }
          set { m_yAxisLabel = value; }
+      }
+      public string XAxisUnitLabel
+      {
+         get { return m_xAxisUnitLabel; }
+         set { m_xAxisUnitLabel = value; }
       }
 
    }  // class QuantPlotPreferences
