@@ -446,8 +446,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
     // Ugh  -- force to a dictionary for sparse merging data.
     private void AddSparseDataSegment(ChromDataBuffer seg)
     {
-      // The first sparse merge converts this buffer's own arrays, or copies seg's dictionaries,
-      // before seg is merged key by key.
+      // The first sparse merge converts this buffer's own arrays before seg is merged key by key.
       if (m_xData == null)
       {
         // Check XArray:
@@ -512,17 +511,10 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 
     private void SwitchToSortedDictionary(ChromDataBuffer moreData)
     {
-      // When seg is already sparse, its dictionaries become this buffer's starting contents. The
-      // merge that follows then adds seg's values again on top of them.
-      if (moreData != null && moreData.m_yData != null)
-      {
-        m_xData = new SortedDictionary<int, double>(moreData.m_xData);
-        m_yData = new SortedDictionary<int, float>(moreData.m_yData);
-      }
-      else
+      // The dictionaries start from this buffer's own points; the merge that follows adds moreData.
       {
         var n = Math.Min(m_xArray.Length, m_yArray.Length);
-        if (moreData != null)
+        if (moreData != null && moreData.m_xArray != null)
         {
           // n only presizes the temporary Dictionary. It has no effect on the contents.
           n = Math.Max(n, moreData.m_xArray.Length);

@@ -177,20 +177,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
         }
 
         /// <summary>
-        /// Turns this object's arrays into a sorted dictionary, summing the Y of any repeated X. If
-        /// moreData is already sparse, its dictionary is copied in its place.
+        /// Turns this object's arrays into a sorted dictionary, summing the Y of any repeated X.
+        /// moreData is merged afterwards; here it only sizes the dictionary.
         /// </summary>
         private void SwitchToSortedDictionary(ChromSpecData moreData)
         {
-          if (moreData != null && moreData.m_xyData != null)
-          {
-            m_xyData = new SortedDictionary<double, float>(moreData.m_xyData);
-          }
-          else
           {
             // n only presizes the temporary Dictionary.
             int n = Math.Min(m_xArray.Length, m_yArray.Length);
-            if (moreData != null)
+            if (moreData != null && moreData.m_xArray != null)
             {
                 n = Math.Max(n, moreData.m_xArray.Length);
             }
