@@ -556,6 +556,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes {
                         else {
                             throw new NotImplementedException();
                         }
+                    default:
+                        throw new NotImplementedException();
                 }
             }
             return retVal;                
