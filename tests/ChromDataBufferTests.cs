@@ -94,6 +94,8 @@ namespace CoreDataTypes.Tests
             Assert.Equal(x.ToArray(), a.XArray);
             Assert.Equal(y.ToArray(), a.YArray);
             Assert.Equal(y.Count, a.Count);
+            bool farAway = aLast < bFirst - 1 || bLast < aFirst - 1;
+            Assert.Equal(farAway ? -1 : System.Math.Max(aLast, bLast), a.LastCycleNumber);
         }
 
         [Fact]
@@ -107,9 +109,9 @@ namespace CoreDataTypes.Tests
             Assert.Equal(new double[] { 0.1, 0.2, 0.3, 0.8, 0.9, 1.0 }, a.XArray);
             Assert.Equal(new float[] { 11, 11, 11, 5, 5, 5 }, a.YArray);
 
-            // Into the now sparse buffer.
-            a.AddDataSegment(Buffer(3, 4, 100));
-            Assert.Equal(new double[] { 0.1, 0.2, 0.3, 0.4, 0.8, 0.9, 1.0 }, a.XArray);
+            // Into the now sparse buffer, with earlier RTs.
+            a.AddDataSegment(Buffer(3, 4, 100, 0.01));
+            Assert.Equal(new double[] { 0.1, 0.2, 0.29, 0.39, 0.8, 0.9, 1.0 }, a.XArray);
             Assert.Equal(new float[] { 11, 11, 111, 100, 5, 5, 5 }, a.YArray);
         }
     }

@@ -22,5 +22,15 @@ namespace CoreDataTypes.Tests
             Assert.Equal(Transition.GetKey(MSScanType.SelectedIon, IonPolarity.Positive, 250.5, 250.5), sim.Key);
             Assert.StartsWith("SelectedIon+250", sim.Key);
         }
+
+        [Theory]
+        [InlineData(MSScanType.MultipleReaction, IonPolarity.Mixed, 100.0, 82.0)]
+        [InlineData(MSScanType.Scan, IonPolarity.Positive, 100.0, 82.0)]
+        [InlineData(MSScanType.MultipleReaction, IonPolarity.Positive, 100.0, 0.0)]
+        [InlineData(MSScanType.SelectedIon, IonPolarity.Positive, 100.0, 100.5)]
+        public void BadInputsAreRejected(MSScanType scanType, IonPolarity polarity, double selectedMz, double mz)
+        {
+            Assert.Throws<ApplicationException>(() => new Transition(scanType, polarity, selectedMz, mz));
+        }
     }
 }
