@@ -80,7 +80,7 @@ namespace Example
             trace.InitializePlotPreferences(chromPrefs);
             Console.WriteLine("  plot: " + chromPrefs.DrawingMode + ", y axis " + chromPrefs.YAxisLabel);
 
-            // A profile spectrum at 0.5 to 0.6 min, with 10 to 30 V collision energy.
+            // A profile product-ion spectrum of m/z 300.5 at 0.5 to 0.6 min, with 10 to 30 V collision energy.
             ChromSpecData specData = new ChromSpecData(new double[] { 150.2, 120.1, 382.2 }, new float[] { 900, 400, 250 });
             specData.Sort();
             QuantPSetExtractSpectrum specFilter = new QuantPSetExtractSpectrum();
@@ -89,6 +89,8 @@ namespace Example
             sf.IonPolarityFilter = IonPolarity.Positive;
             sf.ScanRange = new RangeCollection();
             sf.ScanRange.Add(new MinMaxRange(0.5, 0.6));
+            sf.MzOfInterestFilter = new RangeCollection();
+            sf.MzOfInterestFilter.Add(new MinMaxRange(300.5, 300.5));
             sf.CollisionEnergy = new MinMaxRange(10, 30);
             QuantMassSpectrum spectrum = new QuantMassSpectrum(specData, specFilter, DataDirectory, true);
             spectrum.InitTitle(titles, DataDirectory, 0.1);
