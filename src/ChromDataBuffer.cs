@@ -449,11 +449,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
       // The first sparse merge converts this buffer's own arrays before seg is merged key by key.
       if (m_xData == null)
       {
-        // Check XArray:
-        // If XArray is not null that means that all the data is in m_xData
-        // the first time add a segment happen while data is not null
-        // happends when a data file has the numbers of scans lower than the precursor windows
-        // so m_xArray has not been created. 
         SwitchToSortedDictionary(seg);        
       }
       
