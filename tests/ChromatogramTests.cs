@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes;
 using Xunit;
@@ -20,8 +21,8 @@ namespace CoreDataTypes.Tests
         {
             RangeCollection segments = new RangeCollection();
             segments.Add(new MinMaxRange(0.1, 0.3));
-            ChromDataBuffer buffer = new ChromDataBuffer(1, new System.Collections.Generic.List<double> { 0.1, 0.2, 0.3 }, new IntRange(1, 3));
-            buffer.AddChromDataSegment(new System.Collections.Generic.List<float> { 4, 9, 1 }, 0, 2, 1);
+            ChromDataBuffer buffer = new ChromDataBuffer(1, new List<double> { 0.1, 0.2, 0.3 }, new IntRange(1, 3));
+            buffer.AddChromDataSegment(new List<float> { 4, 9, 1 }, 0, 2, 1);
             QuantMSChromatogram chrom = new QuantMSChromatogram(buffer, segments, Path, new QuantPSetExtractChrom());
 
             Assert.Equal(3, chrom.Count);
