@@ -13,7 +13,7 @@ namespace CoreDataTypes.Tests
             Transition mrm = new Transition(IonPolarity.Negative, 100.0, 82.0);
             Assert.Equal(MSScanType.MultipleReaction, mrm.ScanType);
             Assert.True(mrm.IsLossOfWater);
-            Assert.Equal(MSScanType.MultipleReaction + "-100->82", mrm.Key);
+            Assert.Equal("MultipleReaction-100->82", mrm.Key);
 
             Transition sim = new Transition(250.5);
             Assert.Equal(MSScanType.SelectedIon, sim.ScanType);
