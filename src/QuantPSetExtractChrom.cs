@@ -72,8 +72,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
         }
 
         /// <summary>
-        /// Smoothing is neither copied by Clone nor compared by Equals, so a copy starts with it
-        /// false and two sets that differ only here compare equal.
+        /// Smoothing is a public member outside IPSetExtractChrom; like NeedTitle it is copied by
+        /// Clone and compared by Equals.
         /// </summary>
         bool m_smoothing;
         public bool Smoothing
@@ -179,6 +179,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
             o.m_yValueInCounts = m_yValueInCounts;
             // Set through the public property because NeedTitle sits outside the interface.
             o.NeedTitle = this.NeedTitle;
+            o.Smoothing = this.Smoothing;
             return o;
         }
 
@@ -217,9 +218,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
         }
 
         /// <summary>
-        /// Field-by-field comparison. Preconditions: other is not null, every range and collection
-        /// member of other is not null, and other is a QuantPSetExtractChrom, since the final term
-        /// casts to it and throws InvalidCastException for any other implementation. Range members
+        /// Field-by-field comparison. Preconditions: other is not null and every range and
+        /// collection member of other is not null. NeedTitle and Smoothing are read from other as a
+        /// QuantPSetExtractChrom, so any other implementation compares unequal. Range members
         /// are compared through their own Equals, so a range equal in value but held in another
         /// object counts as equal only if that Equals compares values. Doubles are compared
         /// exactly, so 0.5 and a computed 0.49999 differ.
@@ -257,7 +258,9 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
                             (other.SinglePpmWidth == this.m_singlePpmWidth) &&
                             (other.UseReference == this.m_useReference) &&
                             (other.YValueInCounts == this.m_yValueInCounts) &&
-                            (((QuantPSetExtractChrom)other).NeedTitle == this.NeedTitle);
+                            (other is QuantPSetExtractChrom otherChrom) &&
+                            (otherChrom.NeedTitle == this.NeedTitle) &&
+                            (otherChrom.Smoothing == this.Smoothing);
 
             return retVal;
         }

@@ -111,8 +111,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 		#region IPSetExtractSpectrum Members
 
         /// <summary>
-        /// Not copied by Clone, so a clone always starts with AverageSpectrum false whatever the
-        /// source holds.
+        /// Copied by Clone and compared by Equals like the other flags.
         /// </summary>
         bool IPSetExtractSpectrum.AverageSpectrum
         {
@@ -150,6 +149,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
             clone.m_signalName= m_signalName;
             clone.m_signalWavelength = (this.m_signalWavelength==null) ? null : this.m_signalWavelength.Clone();
             clone.m_useReference= m_useReference;
+            clone.m_averageSpectrum= m_averageSpectrum;
             // Set through the public property, which has the same effect as writing the field.
             clone.NeedTitle= this.NeedTitle;
 
@@ -181,31 +181,33 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
         }
 
         /// <summary>
-        /// Casts other to QuantPSetExtractSpectrum and reads the device, wavelength, reference and
-        /// title members from it, so other must be that concrete type. Range comparisons call
-        /// Equals on other's ranges, so those must be non-null. AverageSpectrum is not compared.
+        /// Reads the device, wavelength, reference and title members from other as a
+        /// QuantPSetExtractSpectrum, so any other implementation compares unequal. Ranges are
+        /// compared through object.Equals, so two unset (null) ranges count as equal.
         /// </summary>
         bool IPSetExtractSpectrum.Equals(IPSetExtractSpectrum other)
         {
             QuantPSetExtractSpectrum otherP= other as QuantPSetExtractSpectrum;
 
             bool rtrn= (
+                otherP != null &&
                 other.SpectrumType == this.m_spectrumType &&
-                other.CollisionEnergy.Equals(this.m_collisionEnergy) &&
+                object.Equals(other.CollisionEnergy, this.m_collisionEnergy) &&
                 other.DesiredMSStorage == this.m_desiredMSStorage &&
                 otherP.DeviceName == this.m_deviceName &&
-                other.FragmentorVoltage.Equals(this.m_fragmentorVoltage) &&
-                other.MassRange.Equals(this.m_includeMassRanges) &&
+                object.Equals(other.FragmentorVoltage, this.m_fragmentorVoltage) &&
+                object.Equals(other.MassRange, this.m_includeMassRanges) &&
                 other.IonPolarityFilter == this.m_ionPolarityFilter &&
                 other.MSScanTypeFilter == this.m_msScanTypeFilter &&
-                other.MzOfInterestFilter.Equals(this.m_mzOfInterestFilter) &&
+                object.Equals(other.MzOfInterestFilter, this.m_mzOfInterestFilter) &&
                 other.OrdinalNumber == this.m_ordinalNumber &&
-                otherP.ReferenceWavelength.Equals(this.m_referenceWavelength) &&
-                other.ScanRange.Equals(this.m_scanRange) &&
+                object.Equals(otherP.ReferenceWavelength, this.m_referenceWavelength) &&
+                object.Equals(other.ScanRange, this.m_scanRange) &&
                 otherP.SignalName== this.m_signalName &&
-                otherP.SignalWavelength.Equals(this.m_signalWavelength) &&
+                object.Equals(otherP.SignalWavelength, this.m_signalWavelength) &&
                 otherP.UseReference== this.m_useReference &&
-                otherP.NeedTitle == this.NeedTitle
+                otherP.NeedTitle == this.NeedTitle &&
+                other.AverageSpectrum == this.m_averageSpectrum
                 );
 
             return rtrn;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using Agilent.MassSpectrometry.DataAnalysis;
 using Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes;
 using Xunit;
@@ -17,9 +18,12 @@ namespace CoreDataTypes.Tests
             Assert.Equal(new[] { 1.0, 3.0, 230, 270 },
                          new[] { s.ChargeStateLimits.Start, s.ChargeStateLimits.End, s.SignalWavelength.Start, s.SignalWavelength.End });
             s.MzOfInterestFilter.Add(new MinMaxRange(100, 101));
+            source.Smoothing = true;
 
             IPSetExtractChrom clone = s.Clone();
             Assert.True(s.Equals(clone));
+            Assert.True(((QuantPSetExtractChrom)clone).Smoothing);
+            Assert.True(((QuantPSetExtractChrom)((IParameter)source).Clone()).Smoothing);
             Assert.True(s.Equals((IPSetExtractChrom)((IParameter)source).Clone()));
             Assert.NotSame(s.ChargeStateLimits, clone.ChargeStateLimits);
             Assert.NotSame(s.MzOfInterestFilter[0], clone.MzOfInterestFilter[0]);
@@ -35,6 +39,7 @@ namespace CoreDataTypes.Tests
             yield return new object[] { (Action<QuantPSetExtractChrom>)(p => ((IPSetExtractChrom)p).IncludeMassRanges.Add(new MinMaxRange(1, 2))) };
             yield return new object[] { (Action<QuantPSetExtractChrom>)(p => ((IPSetExtractChrom)p).SignalName = "B") };
             yield return new object[] { (Action<QuantPSetExtractChrom>)(p => p.NeedTitle = false) };
+            yield return new object[] { (Action<QuantPSetExtractChrom>)(p => p.Smoothing = true) };
         }
 
         [Theory]
@@ -61,6 +66,7 @@ namespace CoreDataTypes.Tests
             p.ReferenceWavelength = new CenterWidthRange(360, 100);
             p.SignalWavelength = new CenterWidthRange(254, 4);
             p.DeviceName = "DAD1";
+            s.AverageSpectrum = true;
             return p;
         }
 
@@ -71,6 +77,7 @@ namespace CoreDataTypes.Tests
             yield return new object[] { (Action<QuantPSetExtractSpectrum>)(p => ((IPSetExtractSpectrum)p).ScanRange.Add(new MinMaxRange(1, 2))) };
             yield return new object[] { (Action<QuantPSetExtractSpectrum>)(p => p.SignalWavelength = new CenterWidthRange(254, 8)) };
             yield return new object[] { (Action<QuantPSetExtractSpectrum>)(p => p.DeviceName = "DAD2") };
+            yield return new object[] { (Action<QuantPSetExtractSpectrum>)(p => ((IPSetExtractSpectrum)p).AverageSpectrum = false) };
         }
 
         [Theory]
@@ -80,11 +87,45 @@ namespace CoreDataTypes.Tests
             IPSetExtractSpectrum source = Spectrum();
             QuantPSetExtractSpectrum clone = (QuantPSetExtractSpectrum)source.Clone();
             Assert.True(source.Equals(clone));
+            Assert.True(((IPSetExtractSpectrum)clone).AverageSpectrum);
+            Assert.True(((IPSetExtractSpectrum)((IParameter)source).Clone()).AverageSpectrum);
             Assert.NotSame(source.CollisionEnergy, ((IPSetExtractSpectrum)clone).CollisionEnergy);
             Assert.NotSame(source.ScanRange[0], ((IPSetExtractSpectrum)clone).ScanRange[0]);
 
             change(clone);
             Assert.False(source.Equals(clone));
+        }
+
+        /// <summary>
+        /// Another implementation of an interface, forwarding each call to a real object.
+        /// </summary>
+        public class Forwarder<T> : DispatchProxy
+        {
+            private object m_target;
+
+            public static T Around(T target)
+            {
+                T proxy = DispatchProxy.Create<T, Forwarder<T>>();
+                ((Forwarder<T>)(object)proxy).m_target = target;
+                return proxy;
+            }
+
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                return method.Invoke(m_target, args);
+            }
+        }
+
+        [Fact]
+        public void EqualsAnswersForUnsetRangesAndOtherImplementations()
+        {
+            IPSetExtractSpectrum blank = new QuantPSetExtractSpectrum();
+            Assert.True(blank.Equals(blank.Clone()));
+            Assert.False(((IPSetExtractSpectrum)Spectrum()).Equals(blank));
+            Assert.False(blank.Equals(Forwarder<IPSetExtractSpectrum>.Around(blank)));
+
+            IPSetExtractChrom chrom = new QuantPSetExtractChrom();
+            Assert.False(chrom.Equals(Forwarder<IPSetExtractChrom>.Around(chrom)));
         }
 
         [Fact]
