@@ -33,8 +33,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
         }
 
         /// <summary>
-        /// Noise regions are cloned, so the copy does not share them with the source.
-        /// m_noiseRegions must be non-null here, or the call fails.
+        /// Noise regions are cloned, so the copy does not share them with the source; unset (null)
+        /// regions stay null.
         /// </summary>
         IPSetSignalToNoise IPSetSignalToNoise.Clone()
         {
@@ -42,21 +42,21 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 
             clone.m_noiseType= m_noiseType;
             clone.m_noiseMultiplier= m_noiseMultiplier;
-            clone.m_noiseRegions= m_noiseRegions.Clone();
+            clone.m_noiseRegions= (m_noiseRegions==null) ? null : m_noiseRegions.Clone();
 
             return clone;
         }
 
         /// <summary>
-        /// The multiplier is compared with exact double equality. NoiseRegions on other must be
-        /// non-null.
+        /// The multiplier is compared with exact double equality. Noise regions are compared
+        /// through object.Equals, so two unset (null) regions count as equal.
         /// </summary>
         bool IPSetSignalToNoise.Equals(IPSetSignalToNoise other)
         {
             bool rtrn= (
                 other.NoiseTypeDefinition== m_noiseType &&
                 other.NoiseMultiplier== m_noiseMultiplier &&
-                other.NoiseRegions.Equals(m_noiseRegions)
+                object.Equals(other.NoiseRegions, m_noiseRegions)
                 );
 
             return rtrn;

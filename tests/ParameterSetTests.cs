@@ -126,6 +126,9 @@ namespace CoreDataTypes.Tests
 
             IPSetExtractChrom chrom = new QuantPSetExtractChrom();
             Assert.False(chrom.Equals(Forwarder<IPSetExtractChrom>.Around(chrom)));
+
+            IPSetSignalToNoise noise = new QuantPSetSignalToNoise();
+            Assert.True(noise.Equals(noise.Clone()));
         }
 
         [Fact]
