@@ -24,7 +24,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
       protected override void InitPlotPreferences(IPlotPreferences prefs)
       {
          prefs.DrawingMode = DrawingMode.Profile;
-         prefs.YAxisLabel = ((DataUnit)DataUnit.VsmAbundanceArbitrary).ToString();
+         prefs.YAxisLabel = DataUnit.VsmAbundanceArbitrary.ToString();
       }
       #endregion
 
@@ -63,9 +63,8 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 
       ISpectralChromDescription ISpectralChromatogram.Description
       {
-         // Casting through object defers the type check to runtime. An incompatible description
-         // throws InvalidCastException.
-         get { return (ISpectralChromDescription)(object)Description; }
+         // The base Description throws NotImplementedException, so this does too.
+         get { return (ISpectralChromDescription)Description; }
       }
 
       bool ISpectralChromatogram.XValuesAreTime

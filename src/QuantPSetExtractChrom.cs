@@ -426,7 +426,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
         /// </summary>
         protected override object CloneImpl()
         {
-            return (this as IPSetExtractChrom).Clone() as object;
+            return ((IPSetExtractChrom)this).Clone();
         }
     }
 }
