@@ -67,8 +67,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
           // Sparse merged, so recreate the result array
           // This path maps to IDA data
           //
-          List<double> list = new List<double>(m_xData.Values);
-          return list.ToArray();
+          return new List<double>(m_xData.Values).ToArray();
         }
       }
     }
@@ -83,8 +82,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
         }
         else
         {
-          List<float> list = new List<float>(m_yData.Values);
-          return list.ToArray();
+          return new List<float>(m_yData.Values).ToArray();
         }
       }
     }

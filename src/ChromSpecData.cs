@@ -64,8 +64,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
               else
               {
                 // Sparse merged, so recreate the result array
-                List<double> list = new List<double>(m_xyData.Keys);
-                return list.ToArray();
+                return new List<double>(m_xyData.Keys).ToArray();
               }
             } 
         }
@@ -80,8 +79,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
                 }
                 else
                 {
-                    List<float> list = new List<float>(m_xyData.Values);
-                    return list.ToArray();
+                    return new List<float>(m_xyData.Values).ToArray();
                 }
             } 
         }

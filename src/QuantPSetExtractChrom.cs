@@ -227,7 +227,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
         /// </summary>
         bool IPSetExtractChrom.Equals(IPSetExtractChrom other)
         {
-            bool retVal = (other.AsymmetricMzWidthHigh == this.m_asymmetricMzWidthHigh) &&
+            return (other.AsymmetricMzWidthHigh == this.m_asymmetricMzWidthHigh) &&
                             (other.AsymmetricMzWidthLow == this.m_asymmetricMzWidthLow) &&
                             (other.ChargeStateLimits.Equals(this.m_chargeStateLimits)) &&
                             (other.ChromatogramType == this.m_chromatogramType) &&
@@ -261,8 +261,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
                             (other is QuantPSetExtractChrom otherChrom) &&
                             (otherChrom.NeedTitle == this.NeedTitle) &&
                             (otherChrom.Smoothing == this.Smoothing);
-
-            return retVal;
         }
 
         bool IPSetExtractChrom.ExtractOneChromatogramPerScanSegment

@@ -189,7 +189,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
         {
             QuantPSetExtractSpectrum otherP= other as QuantPSetExtractSpectrum;
 
-            bool rtrn= (
+            return (
                 otherP != null &&
                 other.SpectrumType == this.m_spectrumType &&
                 object.Equals(other.CollisionEnergy, this.m_collisionEnergy) &&
@@ -209,8 +209,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
                 otherP.NeedTitle == this.NeedTitle &&
                 other.AverageSpectrum == this.m_averageSpectrum
                 );
-
-            return rtrn;
         }
 
         /// <summary>

@@ -53,13 +53,11 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
         /// </summary>
         bool IPSetSignalToNoise.Equals(IPSetSignalToNoise other)
         {
-            bool rtrn= (
+            return (
                 other.NoiseTypeDefinition== m_noiseType &&
                 other.NoiseMultiplier== m_noiseMultiplier &&
                 object.Equals(other.NoiseRegions, m_noiseRegions)
                 );
-
-            return rtrn;
         }
 
         double IPSetSignalToNoise.NoiseMultiplier

@@ -34,8 +34,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
 
       public void InitTitle(PlotTitles titles, string dataDirectory, double scanStep)
       {
-         string curTitle = titles.GetSpectrumTitle(SpecFilter, dataDirectory, scanStep);
-         SetTitle(curTitle);
+         SetTitle(titles.GetSpectrumTitle(SpecFilter, dataDirectory, scanStep));
       }
 
       #region Required overrides
@@ -158,8 +157,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
       /// </summary>
       public void InitTitle(PlotTitles titles, string dataDirectory, double scanStep)
       {
-         string curTitle = titles.GetSpectrumTitle(SpecFilter, dataDirectory, scanStep);
-         SetTitle(curTitle);
+         SetTitle(titles.GetSpectrumTitle(SpecFilter, dataDirectory, scanStep));
       }
 
       protected override void InitPlotPreferences(IPlotPreferences prefs)

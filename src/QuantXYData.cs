@@ -539,7 +539,6 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes {
         /// becomes 2 in SIGNAL_TIME, and 2 in SIGNAL_TIME becomes 120 in SIGNAL_MINUTES.
         /// </summary>
         double IUnitsConverter.Convert(DataUnit oldUnit, DataUnit newUnit, double value) {
-            double retVal = value;
             if (oldUnit != newUnit) {
                 switch (oldUnit) {
                     case DataUnit.SIGNAL_MINUTES :
@@ -560,7 +559,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes {
                         throw new NotImplementedException();
                 }
             }
-            return retVal;                
+            return value;
         }
 
         void IUnitsConverter.Interpolate(DataUnit oldUnit, DataUnit newUnit, IRange rangeValue) {
