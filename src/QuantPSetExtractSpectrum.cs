@@ -23,7 +23,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
         private DesiredMSStorageType m_desiredMSStorage;
         private string m_deviceName;
         private IRange m_fragmentorVoltage;
-        private IRange m_includeMassRanges;
+        private IRange m_massRange;
         private IonPolarity m_ionPolarityFilter;
         private MSScanType m_msScanTypeFilter;
         private RangeCollection m_mzOfInterestFilter;
@@ -139,7 +139,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
             clone.m_desiredMSStorage = m_desiredMSStorage;
             clone.m_deviceName= m_deviceName;
             clone.m_fragmentorVoltage = (this.m_fragmentorVoltage==null) ? null : this.m_fragmentorVoltage.Clone();
-            clone.m_includeMassRanges = (this.m_includeMassRanges==null) ? null : this.m_includeMassRanges.Clone();
+            clone.m_massRange = (this.m_massRange==null) ? null : this.m_massRange.Clone();
             clone.m_ionPolarityFilter = m_ionPolarityFilter;
             clone.m_msScanTypeFilter = m_msScanTypeFilter;
             clone.m_mzOfInterestFilter = (this.m_mzOfInterestFilter==null) ? null : this.m_mzOfInterestFilter.Clone();
@@ -196,7 +196,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
                 other.DesiredMSStorage == this.m_desiredMSStorage &&
                 otherP.DeviceName == this.m_deviceName &&
                 object.Equals(other.FragmentorVoltage, this.m_fragmentorVoltage) &&
-                object.Equals(other.MassRange, this.m_includeMassRanges) &&
+                object.Equals(other.MassRange, this.m_massRange) &&
                 other.IonPolarityFilter == this.m_ionPolarityFilter &&
                 other.MSScanTypeFilter == this.m_msScanTypeFilter &&
                 object.Equals(other.MzOfInterestFilter, this.m_mzOfInterestFilter) &&
@@ -286,19 +286,15 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
             }
         }
 
-        /// <summary>
-        /// Stored in the field named m_includeMassRanges; Clone and Equals treat it as the mass
-        /// range.
-        /// </summary>
         IRange IPSetExtractSpectrum.MassRange
         {
             get
             {
-                return m_includeMassRanges;
+                return m_massRange;
             }
             set
             {
-                m_includeMassRanges = value;
+                m_massRange = value;
             }
         }
 
