@@ -534,7 +534,7 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
       // dictionaries from this point on.
       m_xArray = null;
       m_yArray = null;
-      m_multiSegment = true; // so that the next AddDataSegment will SwitchedToSortedData again
+      m_multiSegment = true; // so that the next AddDataSegment takes the sparse path again
     }
   }
 }
