@@ -505,28 +505,26 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
     private void SwitchToSortedDictionary(ChromDataBuffer moreData)
     {
       // The dictionaries start from this buffer's own points; the merge that follows adds moreData.
+      var n = Math.Min(m_xArray.Length, m_yArray.Length);
+      if (moreData != null && moreData.m_xArray != null)
       {
-        var n = Math.Min(m_xArray.Length, m_yArray.Length);
-        if (moreData != null && moreData.m_xArray != null)
-        {
-          // n only presizes the temporary Dictionary. It has no effect on the contents.
-          n = Math.Max(n, moreData.m_xArray.Length);
-        }
-        m_xData = new SortedDictionary<int, double>(new Dictionary<int, double>(n));
-        m_yData = new SortedDictionary<int, float>(new Dictionary<int, float>(n));
+        // n only presizes the temporary Dictionary. It has no effect on the contents.
+        n = Math.Max(n, moreData.m_xArray.Length);
+      }
+      m_xData = new SortedDictionary<int, double>(new Dictionary<int, double>(n));
+      m_yData = new SortedDictionary<int, float>(new Dictionary<int, float>(n));
 
-        var j = 0;
-        for (var i = m_firstCycleNumber; j < m_xArray.Length; i++, j++)
+      var j = 0;
+      for (var i = m_firstCycleNumber; j < m_xArray.Length; i++, j++)
+      {
+        if (!m_xData.ContainsKey(i))
         {
-          if (!m_xData.ContainsKey(i))
-          {
-            m_xData.Add(i, m_xArray[j]);
-            m_yData.Add(i, m_yArray[j]);
-          }
-          else
-          {
-            m_yData[i] = m_yData[i] + m_yArray[j];
-          }
+          m_xData.Add(i, m_xArray[j]);
+          m_yData.Add(i, m_yArray[j]);
+        }
+        else
+        {
+          m_yData[i] = m_yData[i] + m_yArray[j];
         }
       }
       

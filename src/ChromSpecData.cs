@@ -180,27 +180,25 @@ namespace Agilent.MassSpectrometry.DataAnalysis.Quantitative.CoreDataTypes
         /// </summary>
         private void SwitchToSortedDictionary(ChromSpecData moreData)
         {
+          // n only presizes the temporary Dictionary.
+          int n = Math.Min(m_xArray.Length, m_yArray.Length);
+          if (moreData != null && moreData.m_xArray != null)
           {
-            // n only presizes the temporary Dictionary.
-            int n = Math.Min(m_xArray.Length, m_yArray.Length);
-            if (moreData != null && moreData.m_xArray != null)
+              n = Math.Max(n, moreData.m_xArray.Length);
+          }
+
+          m_xyData = new SortedDictionary<double, float>(new Dictionary<double, float>(n));
+
+          for (int i = 0; i < m_xArray.Length; i++)
+          {
+            double rt = m_xArray[i];
+            if (!m_xyData.ContainsKey(rt))
             {
-                n = Math.Max(n, moreData.m_xArray.Length);
+                m_xyData.Add(rt, m_yArray[i]);
             }
-
-            m_xyData = new SortedDictionary<double, float>(new Dictionary<double, float>(n));
-
-            for (int i = 0; i < m_xArray.Length; i++)
+            else
             {
-              double rt = m_xArray[i];
-              if (!m_xyData.ContainsKey(rt))
-              {
-                  m_xyData.Add(rt, m_yArray[i]);
-              }
-              else
-              {
-                  m_xyData[rt] = m_xyData[rt] + m_yArray[i];
-              }
+                m_xyData[rt] = m_xyData[rt] + m_yArray[i];
             }
           }
           // The arrays are dropped so that Count, XArray and YArray switch to reading from the
